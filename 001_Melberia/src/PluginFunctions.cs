@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 
 using PluginInterface;
 
@@ -117,6 +118,51 @@ namespace Melberia
         public void ConnectAll()
         {
             frm.ConnectAll();
+        }
+
+        public void ConnectNodes(string source, string target, string name)
+        {
+            frm.ConnectNodes(source, target, name);
+        }
+
+        public void UlozUzly()
+        {
+            frm.UlozUzly();
+        }
+
+        public string GetModelName()
+        {
+            return frm.GetModelName();
+        }
+
+        public void SetStateInputs(int inputs, int outputs)
+        {
+            frm.SetStateInputs(inputs, outputs);
+        }
+
+        public ArrayList GetFunctions()
+        {
+            return frm.GetFunctions();
+        }
+
+        public ArrayList GetFunctionsContent()
+        {
+            return frm.GetFunctionsContent();
+        }
+
+        public void SetFunctionsContent(ArrayList functions)
+        {
+            frm.SetFunctionsContent(functions);
+        }
+
+        public bool GetChanged()
+        {
+            return frm.GetChanged();
+        }
+
+        public void SetChanged(bool changed)
+        {
+            frm.SetChanged(changed);
         }
 
         /// <summary>

@@ -9,6 +9,7 @@ namespace Melberia
         private System.Windows.Forms.MenuStrip mainMenu;
         private System.Windows.Forms.ToolStripMenuItem menuFile;
         private System.Windows.Forms.ToolStripMenuItem koniecToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem menuTools;
         private System.Windows.Forms.ToolStripMenuItem menuPlugin;
         private System.Windows.Forms.ToolStripMenuItem pomocToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem oProgrameToolStripMenuItem;
@@ -93,6 +94,7 @@ namespace Melberia
             this.toolStripSeparator2 = new System.Windows.Forms.ToolStripSeparator();
             this.toolStripMenuItem1 = new System.Windows.Forms.ToolStripMenuItem();
             this.koniecToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.menuTools = new System.Windows.Forms.ToolStripMenuItem();
             this.menuPlugin = new System.Windows.Forms.ToolStripMenuItem();
             this.pomocToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.pomocníkToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
@@ -163,6 +165,7 @@ namespace Melberia
             // 
             this.mainMenu.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.menuFile,
+            this.menuTools,
             this.menuPlugin,
             this.pomocToolStripMenuItem});
             this.mainMenu.Location = new System.Drawing.Point(0, 0);
@@ -199,6 +202,12 @@ namespace Melberia
             this.koniecToolStripMenuItem.Size = new System.Drawing.Size(152, 22);
             this.koniecToolStripMenuItem.Text = "Koniec";
             this.koniecToolStripMenuItem.Click += new System.EventHandler(this.koniecToolStripMenuItem_Click);
+            // 
+            // menuTools
+            // 
+            this.menuTools.Name = "menuTools";
+            this.menuTools.Size = new System.Drawing.Size(63, 20);
+            this.menuTools.Text = "Nástroje";
             // 
             // menuPlugin
             // 
@@ -587,7 +596,6 @@ namespace Melberia
             // toolConnectAll
             // 
             this.toolConnectAll.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-            this.toolConnectAll.Enabled = false;
             this.toolConnectAll.Image = global::Melberia.Properties.Resources.na;
             this.toolConnectAll.ImageTransparentColor = System.Drawing.Color.Transparent;
             this.toolConnectAll.Name = "toolConnectAll";

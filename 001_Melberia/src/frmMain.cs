@@ -7,6 +7,9 @@ using System.Linq;
 using System.Windows.Forms;
 using Melberia.Types;
 using Melberia.Properties;
+using System.IO;
+using System.Runtime.Serialization.Formatters.Binary;
+using PluginInterface;
 
 namespace Melberia
 {
@@ -18,8 +21,8 @@ namespace Melberia
         #region počiatočné premenné
         /// <summary>
         /// The order of this list is part of the contract: CreateNode and the gate menu handlers
-        /// pick entries by position (0 AND2, 1 AND3, 2 OR2, 3 OR3, 4 XOR, 5 INV, 6 IN, 7 OUT), so
-        /// frmMain_Load must add them in exactly that order.
+        /// pick entries by position (0 AND2, 1 AND3, 2 OR2, 3 OR3, 4 XOR, 5 INV, 6 IN, 7 OUT, 8 a
+        /// plugin's node), so frmMain_Load must add them in exactly that order.
         /// </summary>
         public ArrayList Gates = new ArrayList();
         string action = "";
@@ -173,6 +176,15 @@ namespace Melberia
             tempGate.PortsIN = new ArrayList();
             tempGate.AddPortIN(002, 02, "");
             tempGate.name = "OUT";
+            Gates.Add(tempGate);
+
+            // PLACE0 to PLACE5, TRANSITION and STATE from the plugins; CreateNode names it by type
+            tempGate = new Gate();
+            tempGate.PortsIN = new ArrayList();
+            tempGate.PortsOUT = new ArrayList();
+            tempGate.AddPortIN(000, 20, "");
+            tempGate.AddPortOUT(043, 21, "");
+            tempGate.name = "NODE";
             Gates.Add(tempGate);
             //////// koniec nacitania
             
@@ -478,9 +490,11 @@ namespace Melberia
 
         #region create node
         /// <summary>
-        /// Overload that builds a node from described data. Type selects the template. An unknown
-        /// Type keeps whatever active_gate was before. portsIN needs at least as many names as the
-        /// gate has inputs, or indexing throws. Every output gets the single portsOUT name.
+        /// Overload that builds a node from described data. Type selects the template; PLACE0 to
+        /// PLACE5, TRANSITION and STATE get one input and one output and keep Type as their name.
+        /// An unknown Type keeps whatever active_gate was before. portsIN needs at least as many
+        /// names as the gate has inputs, or indexing throws. Every output gets the single portsOUT
+        /// name.
         /// </summary>
         public void CreateNode(int x, int y, int ID, string Name, string Type, string[] portsIN, string portsOUT)
         {
@@ -510,6 +524,17 @@ namespace Melberia
                     break;
                 case "OUT":
                     active_gate = ((Gate)Gates[7]);
+                    break;
+                case "PLACE0":
+                case "PLACE1":
+                case "PLACE2":
+                case "PLACE3":
+                case "PLACE4":
+                case "PLACE5":
+                case "TRANSITION":
+                case "STATE":
+                    active_gate = ((Gate)Gates[8]);
+                    active_gate.name = Type;
                     break;
             }
 
@@ -656,7 +681,8 @@ namespace Melberia
         }
 
         /// <summary>
-        /// Places a node of the current active_gate with empty port names at canvas position x, y.
+        /// Places a node of the current active_gate with empty port names at canvas position x, y,
+        /// named by its type and a running number (IN1, AND22, ...).
         /// </summary>
         public void CreateNode(int x, int y)
         {
@@ -727,7 +753,9 @@ namespace Melberia
             {
                 tempNode.AddOut(p.x, p.y,"");
             }
-            
+
+            NodeCount++;
+            tempNode.Text = active_gate.name + NodeCount;
             Nodes.Add(tempNode);
 
             this.pictureBox1.Controls.Add(tempPic);
@@ -955,6 +983,166 @@ namespace Melberia
             pictureBox1.Invalidate();
         }
 
+        /// <summary>
+        /// Wires the output port of the node named source to the input port of the node named
+        /// target; a name that no node has throws to the calling plugin.
+        /// </summary>
+        public void ConnectNodes(string source, string target, string name)
+        {
+            Connection c = new Connection();
+            c.StartNode = Nodes.Cast<Node>().First(n => n.Text == source);
+            c.StartPort = c.StartNode.ConIN.Count + 1;
+            c.EndNode = Nodes.Cast<Node>().First(n => n.Text == target);
+            c.EndPort = 1;
+            c.Name = name;
+            Connections.Add(c);
+            pictureBox1.Invalidate();
+        }
+
+        /// <summary>
+        /// Writes the nodes to obvod_tmp.z5 and the wires to arc_tmp.z5 in the working directory,
+        /// objects back to back, for the plugins to read.
+        /// </summary>
+        public void UlozUzly()
+        {
+            BinaryFormatter serializer = new BinaryFormatter();
+            using (Stream fsNET = File.Create("obvod_tmp.z5"))
+            {
+                foreach (Node n in Nodes)
+                {
+                    SavedNode snode = new SavedNode();
+                    snode.Name = n.Text;
+                    snode.Type = n.NodeObj.Name;
+                    snode.X = n.NodeObj.Left;
+                    snode.Y = n.NodeObj.Top;
+                    serializer.Serialize(fsNET, snode);
+                }
+            }
+            using (Stream fsARC = File.Create("arc_tmp.z5"))
+            {
+                foreach (Connection c in Connections)
+                {
+                    SavedCon scon = new SavedCon();
+                    scon.Name = c.Name;
+                    scon.StartNode = c.StartNode.Text;
+                    scon.EndNode = c.EndNode.Text;
+                    serializer.Serialize(fsARC, scon);
+                }
+            }
+        }
+
+        public string GetModelName()
+        {
+            return ModelName;
+        }
+
+        public void SetStateInputs(int inputs, int outputs)
+        {
+            StateInputs = inputs;
+            StateOutputs = outputs;
+        }
+
+        /// <summary>
+        /// One function "OUT=EXPR" per OUT node in Nodes order, or "chyba" where its chain is
+        /// unwired, loops or reaches a node that is no gate; the list becomes the function content.
+        /// </summary>
+        public ArrayList GetFunctions()
+        {
+            ArrayList functions = new ArrayList();
+            foreach (Node n in Nodes)
+            {
+                if (n.NodeObj.Name == "OUT")
+                {
+                    Node driver = DriverOf(n, 1);
+                    string expr = (driver == null) ? null : ExpressionOf(driver, new ArrayList());
+                    functions.Add(expr == null ? "chyba" : n.Text + "=" + expr);
+                }
+            }
+            FunctionsContent = functions;
+            return functions;
+        }
+
+        /// <summary>
+        /// The node whose output port is at the other end of a wire on the given input port, or
+        /// null.
+        /// </summary>
+        Node DriverOf(Node n, int port)
+        {
+            foreach (Connection c in Connections)
+            {
+                if (c.EndNode == n && c.EndPort == port && c.StartPort > c.StartNode.ConIN.Count)
+                    return c.StartNode;
+                if (c.StartNode == n && c.StartPort == port && c.EndPort > c.EndNode.ConIN.Count)
+                    return c.EndNode;
+            }
+            return null;
+        }
+
+        /// <summary>
+        /// The expression of a node's output; path holds the gates above it, to catch a loop.
+        /// Returns null on any fault.
+        /// </summary>
+        string ExpressionOf(Node n, ArrayList path)
+        {
+            string op;
+            switch (n.NodeObj.Name)
+            {
+                case "IN":
+                    return n.Text;
+                case "AND2":
+                case "AND3":
+                    op = "*";
+                    break;
+                case "OR2":
+                case "OR3":
+                    op = "+";
+                    break;
+                case "XOR":
+                    op = "^";
+                    break;
+                case "INV":
+                    op = "!";
+                    break;
+                default:
+                    return null;
+            }
+            if (path.Contains(n))
+                return null;
+            path.Add(n);
+            string[] operands = new string[n.ConIN.Count];
+            for (int port = 1; port <= n.ConIN.Count; port++)
+            {
+                Node driver = DriverOf(n, port);
+                operands[port - 1] = (driver == null) ? null : ExpressionOf(driver, path);
+                if (operands[port - 1] == null)
+                    return null;
+            }
+            path.Remove(n);
+            if (op == "!")
+                return "!" + operands[0];
+            return "(" + String.Join(op, operands) + ")";
+        }
+
+        public ArrayList GetFunctionsContent()
+        {
+            return FunctionsContent;
+        }
+
+        public void SetFunctionsContent(ArrayList functions)
+        {
+            FunctionsContent = functions;
+        }
+
+        public bool GetChanged()
+        {
+            return Changed;
+        }
+
+        public void SetChanged(bool changed)
+        {
+            Changed = changed;
+        }
+
         private void oProgrameToolStripMenuItem_Click(object sender, EventArgs e)
         {
             AboutBox tempBox = new AboutBox();
@@ -985,6 +1173,12 @@ namespace Melberia
 
         public bool StartCon = false;
         int ConCount;
+        int NodeCount;
+
+        string ModelName = "obvod";
+        int StateInputs, StateOutputs;
+        ArrayList FunctionsContent = new ArrayList();
+        bool Changed;
 
         public Graphics gpic1;
         public SolidBrush brushpic1;
