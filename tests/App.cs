@@ -133,7 +133,7 @@ namespace Tests
             {
                 PictureBox canvas = Get<PictureBox>("pictureBox1");
                 Cursor.Position = new System.Drawing.Point(x + Form.Location.X + canvas.Left + 5 + 89, y + Form.Location.Y + canvas.Top + 31 + 55);
-                Call(Form, "pictureBox1_Click", new MouseEventArgs(button, 1, x, y, 0));
+                Call(Form, "pictureBox1_Click", canvas, new MouseEventArgs(button, 1, x, y, 0));
             });
         }
 
@@ -170,9 +170,9 @@ namespace Tests
             return path;
         }
 
-        public static T Window<T>() where T : Form
+        public static Form Window(string type)
         {
-            return Do(() => Application.OpenForms.OfType<T>().LastOrDefault());
+            return Do(() => Application.OpenForms.Cast<Form>().LastOrDefault(f => f.GetType().Name == type));
         }
 
         public static void New()

@@ -25,7 +25,7 @@ namespace Tests
         {
             App.New();
             App.Do(() => App.Item("menuPlugin", "Stavove automaty").PerformClick());
-            frmPlug f = App.Window<frmPlug>();
+            frmPlug f = (frmPlug)App.Window("frmPlug");
             Assert.Equal("Stavove automaty", f.lblName.Text);
             Assert.Equal("Peter Horvát", f.lblAuthor.Text);
             Assert.Equal("Podpora pre stavové automaty.", f.lblDesc.Text);
@@ -37,7 +37,7 @@ namespace Tests
         {
             App.New();
             App.Do(() => App.Item("pomocToolStripMenuItem", "O programe...").PerformClick());
-            Assert.NotNull(App.Window<AboutBox>());
+            Assert.NotNull(App.Window("AboutBox"));
         }
     }
 }
