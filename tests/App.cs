@@ -21,20 +21,23 @@ namespace Tests
         static App()
         {
             Environment.CurrentDirectory = Dir;
-            Start();
+            Start(false);
         }
 
         /// <summary>
         /// Runs frmMain the way Program.Main does, on a new UI thread, and waits until it is shown,
-        /// that is until frmMain_Load has loaded the plugins.
+        /// that is until frmMain_Load has loaded the plugins. again: a new start after the window
+        /// was closed, with a new plugin host as a new process would have.
         /// </summary>
-        public static void Start()
+        public static void Start(bool again)
         {
             ManualResetEvent shown = new ManualResetEvent(false);
             frmMain form = null;
             Thread ui = new Thread(() =>
             {
                 form = new frmMain();
+                if (again)
+                    typeof(frmMain).Assembly.GetType("Melberia.Global").GetField("Plugins").SetValue(null, new PluginFunctions());
                 form.Shown += (s, e) => shown.Set();
                 Application.Run(form);
             });
@@ -124,17 +127,22 @@ namespace Tests
         }
 
         /// <summary>
-        /// A left click on the canvas at canvas point x, y, with the pointer put where frmMain's
-        /// mouse handlers take that point from.
+        /// Calls a mouse handler of frmMain with the pointer put where its handlers take canvas
+        /// point x, y from.
         /// </summary>
-        public static void ClickCanvas(int x, int y, MouseButtons button = MouseButtons.Left)
+        public static void Mouse(string handler, object sender, int x, int y, MouseButtons button = MouseButtons.Left)
         {
             Do(() =>
             {
                 PictureBox canvas = Get<PictureBox>("pictureBox1");
                 Cursor.Position = new System.Drawing.Point(x + Form.Location.X + canvas.Left + 5 + 89, y + Form.Location.Y + canvas.Top + 31 + 55);
-                Call(Form, "pictureBox1_Click", canvas, new MouseEventArgs(button, 1, x, y, 0));
+                Call(Form, handler, sender ?? canvas, new MouseEventArgs(button, 1, x, y, 0));
             });
+        }
+
+        public static void ClickCanvas(int x, int y, MouseButtons button = MouseButtons.Left)
+        {
+            Mouse("pictureBox1_Click", null, x, y, button);
         }
 
         /// <summary>
@@ -182,6 +190,7 @@ namespace Tests
                 foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f != Form).ToArray())
                     f.Close();
                 Form.Cleanup();
+                Form.StartCon = false;
                 Form.SetFunctionsContent(new System.Collections.ArrayList());
                 Form.SetChanged(false);
             });
