@@ -753,7 +753,7 @@ namespace Melberia
             {
                 tempNode.AddOut(p.x, p.y,"");
             }
-
+            
             NodeCount++;
             tempNode.Text = active_gate.name + NodeCount;
             Nodes.Add(tempNode);
