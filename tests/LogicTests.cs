@@ -1,3 +1,4 @@
+using System;
 using System.IO;
 using System.Windows.Forms;
 using Melberia;
@@ -93,6 +94,17 @@ namespace Tests
             Assert.Contains(n[2].Text + " = " + n[0].Text + ";", shown);
             Assert.Equal(new[] { n[2].Text + " = " + n[0].Text }, App.Form.GetFunctionsContent().ToArray());
             Assert.True(App.Form.GetChanged());
+
+            string path = Environment.GetEnvironmentVariable("PATH");
+            Environment.SetEnvironmentVariable("PATH", "/nowhere");   // SIS can't reach berkeley-abc
+            try
+            {
+                Assert.Equal(new[] { "Nepodarilo sa zjednodušiť funkciu" }, App.Answer(() => App.Item("menuTools", "Zjednoduš").PerformClick()));
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("PATH", path);
+            }
         }
 
         [Fact]
