@@ -193,7 +193,7 @@ namespace Tests
         {
             App.New();
             frmMain closed = App.Form;
-            IList plugins = App.Do(() => (IList)App.Form.GetType().Assembly.GetType("Melberia.Global").GetField("Plugins").GetValue(null).GetType().GetProperty("AvailablePlugins").GetValue(App.Form.GetType().Assembly.GetType("Melberia.Global").GetField("Plugins").GetValue(null)));
+            IList plugins = ((PluginFunctions)typeof(frmMain).Assembly.GetType("Melberia.Global").GetField("Plugins").GetValue(null)).AvailablePlugins;
             Control plugin = (Control)((Melberia.Types.AvailablePlugin)plugins[0]).Instance;
             App.Do(() => App.Item("menuFile", "Koniec").PerformClick());
             Assert.True(closed.IsDisposed);

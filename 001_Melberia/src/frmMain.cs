@@ -1053,8 +1053,7 @@ namespace Melberia
             {
                 if (n.NodeObj.Name == "OUT")
                 {
-                    Node driver = DriverOf(n, 1);
-                    string expr = (driver == null) ? null : ExpressionOf(driver, new ArrayList());
+                    string expr = ExpressionOf(DriverOf(n, 1), new ArrayList());
                     functions.Add(expr == null ? "chyba" : n.Text + "=" + expr);
                 }
             }
@@ -1080,10 +1079,12 @@ namespace Melberia
 
         /// <summary>
         /// The expression of a node's output; path holds the gates above it, to catch a loop.
-        /// Returns null on any fault.
+        /// Returns null on any fault, a missing node (an unwired input) too.
         /// </summary>
         string ExpressionOf(Node n, ArrayList path)
         {
+            if (n == null)
+                return null;
             string op;
             switch (n.NodeObj.Name)
             {
@@ -1112,8 +1113,7 @@ namespace Melberia
             string[] operands = new string[n.ConIN.Count];
             for (int port = 1; port <= n.ConIN.Count; port++)
             {
-                Node driver = DriverOf(n, port);
-                operands[port - 1] = (driver == null) ? null : ExpressionOf(driver, path);
+                operands[port - 1] = ExpressionOf(DriverOf(n, port), path);
                 if (operands[port - 1] == null)
                     return null;
             }

@@ -52,7 +52,7 @@ namespace sis_bds
                     Simplify();
                     break;
                 case "write_eqn":
-                    File.WriteAllText(FileArgument(words), EqnText("\r\n"));
+                    File.WriteAllText(FileArgument(words), EqnText(outputs, "\r\n"));
                     break;
                 default:
                     throw new Exception("unknown command");
@@ -75,7 +75,19 @@ namespace sis_bds
             inputs.Clear();
             outputs.Clear();
             equations.Clear();
-            List<string[]> parsed = new List<string[]>();
+            List<string[]> parsed = Statements(text);
+            foreach (string[] p in parsed)
+                outputs.Add(p[0]);
+            foreach (string[] p in parsed)
+                equations[p[0]] = new Parser(p[1], outputs, inputs).Parse();
+        }
+
+        /// <summary>
+        /// The "NAME = EXPR;" statements of an eqn text as [NAME, EXPR] pairs, both trimmed.
+        /// </summary>
+        static List<string[]> Statements(string text)
+        {
+            List<string[]> statements = new List<string[]>();
             foreach (string statement in text.Split(';'))
             {
                 if (statement.Trim().Length == 0)
@@ -83,12 +95,9 @@ namespace sis_bds
                 int eq = statement.IndexOf('=');
                 if (eq < 0)
                     throw new Exception("missing '=' in \"" + statement.Trim() + "\"");
-                string name = statement.Substring(0, eq).Trim();
-                outputs.Add(name);
-                parsed.Add(new string[] { name, statement.Substring(eq + 1) });
+                statements.Add(new string[] { statement.Substring(0, eq).Trim(), statement.Substring(eq + 1).Trim() });
             }
-            foreach (string[] p in parsed)
-                equations[p[0]] = new Parser(p[1], outputs, inputs).Parse();
+            return statements;
         }
 
         /// <summary>
@@ -105,12 +114,7 @@ namespace sis_bds
             try
             {
                 string inFile = Path.Combine(dir, "in.eqn"), outFile = Path.Combine(dir, "out.eqn");
-                StringBuilder eqn = new StringBuilder();
-                eqn.Append("INORDER = " + String.Join(" ", inputs) + ";\n");
-                eqn.Append("OUTORDER = " + String.Join(" ", sent) + ";\n");
-                foreach (string o in sent)
-                    eqn.Append(o + " = " + equations[o] + ";\n");
-                File.WriteAllText(inFile, eqn.ToString());
+                File.WriteAllText(inFile, EqnText(sent, "\n"));
 
                 Process abc = new Process();
                 abc.StartInfo.FileName = "berkeley-abc";
@@ -128,15 +132,9 @@ namespace sis_bds
                 foreach (string l in File.ReadAllLines(outFile))
                     if (!l.StartsWith("#"))
                         result.Append(l).Append(' ');
-                foreach (string statement in result.ToString().Split(';'))
-                {
-                    int eq = statement.IndexOf('=');
-                    if (eq < 0)
-                        continue;
-                    string name = statement.Substring(0, eq).Trim();
-                    if (sent.Contains(name))
-                        equations[name] = statement.Substring(eq + 1).Trim();
-                }
+                foreach (string[] p in Statements(result.ToString()))
+                    if (sent.Contains(p[0]))
+                        equations[p[0]] = p[1];
             }
             finally
             {
@@ -144,12 +142,15 @@ namespace sis_bds
             }
         }
 
-        static string EqnText(string newLine)
+        /// <summary>
+        /// INORDER, OUTORDER and one "NAME = EXPR;" line for each of the given outputs.
+        /// </summary>
+        static string EqnText(List<string> written, string newLine)
         {
             StringBuilder text = new StringBuilder();
             text.Append("INORDER = " + String.Join(" ", inputs) + ";" + newLine);
-            text.Append("OUTORDER = " + String.Join(" ", outputs) + ";" + newLine);
-            foreach (string o in outputs)
+            text.Append("OUTORDER = " + String.Join(" ", written) + ";" + newLine);
+            foreach (string o in written)
                 text.Append(o + " = " + equations[o] + ";" + newLine);
             return text.ToString();
         }
