@@ -44,6 +44,26 @@ namespace Tests
             Assert.Contains("<position x=\"200\" y=\"150\" />", text);
             Assert.Contains("<arc id=\"A1\" source=\"P1\" target=\"T1\">", text);
             Assert.Contains("<arc id=\"A2\" source=\"T1\" target=\"P2\">", text);
+
+            // a failed save keeps the net
+            Assert.Single(App.Answer(() => App.Item("menuFile", "Ulož PNML...").PerformClick(), "/nowhere/out.pnml"));
+            Assert.Equal(3, App.Form.Nodes.Count);
+            Assert.Equal(2, App.Form.Connections.Count);
+        }
+
+        [Fact]
+        public void OpenPnmlTakesAnyChildOrderAndDefaultPositions()
+        {
+            App.New();
+            string net = "<pnml><net id=\"n1\">" +
+                "<place id=\"P2\"><initialMarking><value>1</value></initialMarking></place>" +
+                "<place id=\"P1\"><graphics><position x=\"100\" y=\"60\"/></graphics><initialMarking><value>3</value></initialMarking></place>" +
+                "<transition id=\"T1\"><name><value>T1</value></name></transition>" +
+                "<arc id=\"A1\" source=\"P1\" target=\"T1\"/></net></pnml>";
+            Assert.Empty(App.Answer(() => App.Item("menuFile", "Otvor PNML...").PerformClick(), App.Temp("order.pnml", net)));
+            Assert.Equal(new[] { "P2 PLACE1 10 10", "P1 PLACE3 100 60", "T1 TRANSITION 40 10" },
+                App.Form.Nodes.Cast<Node>().Select(n => n.Text + " " + n.NodeObj.Name + " " + n.NodeObj.Left + " " + n.NodeObj.Top));
+            Assert.Single(App.Form.Connections);
         }
 
         [Fact]
@@ -59,6 +79,12 @@ namespace Tests
             string saved = App.Temp("out.kiss");
             Assert.Empty(App.Answer(() => App.Item("menuFile", "Uloz KISS...").PerformClick(), saved));
             Assert.Equal(Kiss, File.ReadAllText(saved).Replace("\r\n", "\n"));
+
+            // 23 states: one node each, every transition wired
+            string ring = ".i 1\n.o 1\n.p 23\n.s 23\n" + string.Concat(Enumerable.Range(0, 23).Select(i => "1 s" + i + " s" + (i + 1) % 23 + " 0\n")) + ".end\n";
+            Assert.Empty(App.Answer(() => App.Item("menuFile", "Otvor KISS...").PerformClick(), App.Temp("ring.kiss", ring)));
+            Assert.Equal(23, App.Form.Nodes.Count);
+            Assert.Equal(23, App.Form.Connections.Count);
         }
 
         [Fact]

@@ -99,10 +99,11 @@ namespace pnml
 						ii ++;
 					}
 					fsNET.Close();
-					// The net id is the host's model name.
-					Builder.AppendLine("<pnml xmlns=\"net by DigiCreator\"> \r\n <net id=\"" + myHost.GetModelName() + "\">");
+					// The net id is the host's model name. Names are written XML-escaped.
+					Builder.AppendLine("<pnml xmlns=\"net by DigiCreator\"> \r\n <net id=\"" + System.Security.SecurityElement.Escape(myHost.GetModelName()) + "\">");
 					foreach(SavedNode snode in Nodes)
 						{
+						snode.Name = System.Security.SecurityElement.Escape(snode.Name);
 						// The digit after PLACE is the token count, written as the initialMarking
 						// value, so PLACE0 to PLACE5 cover markings 0 to 5. Any other node type is
 						// left out of the file.
@@ -182,7 +183,7 @@ namespace pnml
 					{
 						// An arc carries only id, source and target. No inscription or graphics
 						// are written.
-						Builder.AppendLine("<arc id=\"" + scon.Name + "\" source=\"" + scon.StartNode + "\" target=\"" + scon.EndNode + "\">");
+						Builder.AppendLine("<arc id=\"" + System.Security.SecurityElement.Escape(scon.Name) + "\" source=\"" + System.Security.SecurityElement.Escape(scon.StartNode) + "\" target=\"" + System.Security.SecurityElement.Escape(scon.EndNode) + "\">");
 						Builder.AppendLine("</arc>");
 					}
 				#endregion
@@ -197,17 +198,22 @@ namespace pnml
 					{
 						System.IO.StreamWriter objWriter;
 						objWriter = new System.IO.FileInfo(sfd.FileName).CreateText();
-						objWriter.Write(Builder.ToString());
-						objWriter.Flush();
-						objWriter.Close();
+						try {
+							objWriter.Write(Builder.ToString());
+							objWriter.Flush();
+						}
+						finally {
+							objWriter.Close();
+						}
 						objWriter = null;
 					}
 				}
 			}
 			catch (Exception ex) {
-				// Any failure while reading the temporary streams or writing the file ends here,
-				// and the host model is cleaned up.
-				myHost.Cleanup();
+				// Any failure while reading the temporary streams or writing the file ends here.
+				// The streams are closed and the host model is kept.
+				if (fsNET != null) fsNET.Close();
+				if (fsARC != null) fsARC.Close();
 				MessageBox.Show(ex.Message);
 			}
 
@@ -244,9 +250,10 @@ namespace pnml
 			txtFile.Text = sr.ReadToEnd();
 			sr.Close();
 			sr = null;
+			System.IO.FileStream fs = null;
 			try {
 				#region PARSER_XML_PNML
-				System.IO.FileStream fs = new System.IO.FileStream(ofd.FileName,System.IO.FileMode.Open, System.IO.FileAccess.Read);
+				fs = new System.IO.FileStream(ofd.FileName,System.IO.FileMode.Open, System.IO.FileAccess.Read);
 
                 System.IO.StreamReader sreader = new System.IO.StreamReader(fs);
                 
@@ -337,13 +344,12 @@ namespace pnml
 						else if (reader.Name == "position" && u1 == "place" && u2 == "p_gr")  {
 							while (reader.MoveToNextAttribute())  {
 								if (reader.Name == "x")
-									Math.Abs(p_x = (Convert.ToInt32(reader.Value) + (level * 20)));
+									p_x = Math.Abs(Convert.ToInt32(reader.Value) + (level * 20));
 								if (reader.Name == "y")
-									Math.Abs(p_y = (Convert.ToInt32(reader.Value)  + (level * 20)));
+									p_y = Math.Abs(Convert.ToInt32(reader.Value)  + (level * 20));
 								u2 = "";
 								u3 = "";
 							}
-							u1 = "";
 						}
 						#endregion
 						#region PRECHOD
@@ -377,12 +383,11 @@ namespace pnml
 						else if (reader.Name == "position" && u1 == "tr" && u2 == "t_gr")  {
 							while (reader.MoveToNextAttribute())  {
 								if (reader.Name == "x")
-									Math.Abs(t_x = (Convert.ToInt32(reader.Value) + (level * 20)));
+									t_x = Math.Abs(Convert.ToInt32(reader.Value) + (level * 20));
 								if (reader.Name == "y")
-									Math.Abs(t_y = (Convert.ToInt32(reader.Value) + (level * 20)));
+									t_y = Math.Abs(Convert.ToInt32(reader.Value) + (level * 20));
 								u3 = "";	
 							}
-							myHost.CreateNode(t_x, t_y, level, t_def.ToString(), "TRANSITION", new string[1] {t_def + "IN"}, t_def + "OUT");	
 							u1 = "";
 						}
 						#endregion
@@ -473,20 +478,24 @@ namespace pnml
 							u3 = "";
 						#region MIESTO
 						// A place is created at its end tag, so the marking and position read from
-						// any child order are both known. The marking is then reset to "0" for the
-						// next place.
+						// any child order are both known. The marking and the position are then
+						// reset to their defaults for the next place.
 						if (reader.Name == "place")  {
 							// This check always passes, because inicializacia is only ever set to
 							// "0" through "5".
 							if (inicializacia == "0" || inicializacia == "1" || inicializacia == "2" || inicializacia == "3" || inicializacia == "4" || inicializacia == "5") {
 								myHost.CreateNode(p_x, p_y, level, p_def.ToString(), "PLACE" + inicializacia, new string[1] { p_def + "IN" }, p_def + "OUT");
 								inicializacia = "0";
+								p_x = 10; p_y = 10;
 							}
 							u1 = "";	
 						}
 						#endregion
-						if (reader.Name == "transition")
+						if (reader.Name == "transition") {
+							myHost.CreateNode(t_x, t_y, level, t_def.ToString(), "TRANSITION", new string[1] {t_def + "IN"}, t_def + "OUT");	
+							t_x = 40; t_y = 10;
 							u1 = "";
+						}
 						if (reader.Name == "net")
 							u0 = "";
 						if (reader.Name == "arc")
@@ -499,7 +508,8 @@ namespace pnml
 				#endregion
 			}
 			catch {
-				// Any parse or number-format error discards the partly built net.
+				// Any parse or number-format error discards the partly built net and releases the file.
+				if (fs != null) fs.Close();
 				myHost.Cleanup();
 				MessageBox.Show("Nastala chyba pri načítaní súboru\r\n(Nekorektný vstup)");
 			}

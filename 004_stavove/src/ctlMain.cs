@@ -256,6 +256,7 @@ namespace stavove
 
 		private void otvor_Click(Object sender, EventArgs e)
 		{
+			TextReader tw = null;
 			try
 			{
 				otvorSubor.Filter = "KISS a BLIF súbory (*.kiss;*.blif)|*.kiss;*.blif";
@@ -269,7 +270,7 @@ namespace stavove
 					file.Close();
 					file = null;
 
-					TextReader tw = File.OpenText(otvorSubor.FileName);
+					tw = File.OpenText(otvorSubor.FileName);
 					string line;
 					int inputy = 0, vystupy = 0;
 					int prechody = 0, stavy = 0;
@@ -409,11 +410,11 @@ namespace stavove
 					// Walks the diamond |x1|+|y1| = circle_r from (-200, 0), one unit in x and y
 					// per step, 800 steps around. A node goes every 4*circle_r/stavy steps: stavy
 					// 4 gives steps 0, 200, 400, 600, offsets (-200,0), (0,-200), (200,0), (0,200)
-					// from (250, 250). stavy of 0, or above the distinct name count, throws into
-					// the catch.
+					// from (250, 250). No more than stavy nodes are placed. stavy of 0, or above the
+					// distinct name count, throws into the catch.
 					for(int i=0;i < 4*circle_r-10 ;i++)
 					{
-						if((i == index* (4 * circle_r / stavy)) || (i==0))
+						if(((i == index* (4 * circle_r / stavy)) || (i==0)) && index < stavy)
 						{
 							myHost.CreateNode(center_x + x1, center_y + y1, index, (string)stav_jedd[index], "STATE", states, "out");
 							index++;
@@ -462,6 +463,7 @@ namespace stavove
 			}
 			catch(Exception)
 			{
+				if (tw != null) tw.Close();
 				MessageBox.Show("Nastala chyba pri načítaní súboru!");
 			}
 		}
