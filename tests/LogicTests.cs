@@ -128,6 +128,26 @@ namespace Tests
             vhdl = File.ReadAllText(file);
             Assert.Contains("port(" + a + ": in bit; " + o + ": out bit);", vhdl);
             Assert.Contains(o + "  <= ( " + a + ");", vhdl);
+
+            // a function simplified to a constant: a literal, no port and no stimulus
+            Node inv = App.Place(Gate("iNVToolStripMenuItem"), 60, 200);
+            Node and = App.Place(Gate("menu2AND"), 120, 200);
+            Node o2 = App.Place(Gate("výstupToolStripMenuItem"), 280, 200);
+            App.Wire(n[0], inv, 1);
+            App.Wire(n[0], and, 1);
+            App.Wire(inv, and, 2);
+            App.Wire(and, o2, 1);
+            App.Answer(() => App.Item("menuTools", "Zjednoduš").PerformClick());
+            Assert.Empty(App.Answer(() => App.Item("menuTools", "Ulož do VHDL").PerformClick()));
+            vhdl = File.ReadAllText(file);
+            Assert.Contains(o2.Text + "  <= ( '0');", vhdl);
+            Assert.Contains("port map(" + a + "=>" + a + ", ", vhdl);
+            Assert.DoesNotContain("0 <= not 0", vhdl);
+
+            // a negated first operand written the SIS way, as the Simplifier hands it on
+            App.Do(() => { App.Form.SetFunctionsContent(new System.Collections.ArrayList { "Y=A'*B" }); App.Form.SetChanged(true); });
+            Assert.Empty(App.Answer(() => App.Item("menuTools", "Ulož do VHDL").PerformClick()));
+            Assert.Contains("\r\nY <= ( not A and B);", File.ReadAllText(file));
         }
     }
 }

@@ -168,6 +168,7 @@ namespace Simplifier
             string errors_vychod;
             // Any error output counts as failure unless it contains "ignore".
             errors_vychod = stdErr.ReadToEnd();
+            proc.Close();
 
             //check if exec of SIS run OK
             if (errors_vychod.Length != 0 && errors_vychod.IndexOf("ignore")==-1)

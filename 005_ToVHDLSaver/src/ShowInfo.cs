@@ -25,15 +25,15 @@ namespace ToVHDLSaver
         private string zamenZnakyNeg(string str){
 
             // Rewrites each postfix negation "X'" to a prefix "!X", leftmost apostrophe first,
-            // until none remain. The "!" goes just after the nearest '(', '*' or '+' before the
-            // apostrophe, or at index 0 when none is found. Example: "Y=A*B'" becomes "Y=A*!B".
+            // until none remain. The "!" goes just after the nearest '(', '*', '+' or '=' before
+            // the apostrophe, or at index 0 when none is found. Example: "Y=A*B'" becomes "Y=A*!B".
             int zarazka = -1;
             while (str.Contains("'")){
                 int negacia = str.IndexOf("'");
                 char[] pomPole = str.ToCharArray();
                 for (int s = (negacia); s > 0; s--)
                 {
-                    if (pomPole[s] == '(' || pomPole[s] == '*' || pomPole[s] == '+')
+                    if (pomPole[s] == '(' || pomPole[s] == '*' || pomPole[s] == '+' || pomPole[s] == '=')
                     {
                         zarazka = s;
                         break;
@@ -241,6 +241,8 @@ namespace ToVHDLSaver
             {
                 funkcia = aktual[j].ToString();
                 funkcia = zamenZnakyNeg(funkcia);
+                // The constants 0 and 1 become the bit literals '0' and '1'.
+                funkcia = System.Text.RegularExpressions.Regex.Replace(funkcia, @"\b([01])\b", "'$1'");
                 funkcia = funkcia.Replace("=", " <= (");
                 funkcia = funkcia.Replace("*", " and ");
                 funkcia = funkcia.Replace("+", ") or (");
@@ -317,10 +319,12 @@ namespace ToVHDLSaver
             hodnota += "\r\nfor " + hodnotaModel + "_behavior: " + hodnotaModel + " use entity work." + hodnotaModel + "(" + hodnotaModel + "_behavior);\r\n begin\r\n  process(" + komponent1 + ")\r\n    begin\r\n";
 
             // Stimulus: each input is scheduled to invert after its own delay of (i+1)*5 ns, that
-            // is 5 ns for the first input, 10 ns for the second and 15 ns for the third.
+            // is 5 ns for the first input, 10 ns for the second and 15 ns for the third. The
+            // constants "0" and "1" are no signals and get none.
             for (int i = 0; i < gates.Count; i++)
             {
-                hodnota += "      " + gates[i].ToString() + " <= not " + gates[i].ToString() + " after " + ((i + 1) * 5).ToString() + " ns;\r\n";
+                if (gates[i].ToString() != "0" && gates[i].ToString() != "1")
+                    hodnota += "      " + gates[i].ToString() + " <= not " + gates[i].ToString() + " after " + ((i + 1) * 5).ToString() + " ns;\r\n";
             }
                         
             hodnota += "    end process;\r\n";
@@ -328,10 +332,12 @@ namespace ToVHDLSaver
 
 
             // Each port is bound to the signal of the same name, in the order inputs, inouts,
-            // outputs. The trailing ", " is left out only after the last output.
+            // outputs, the constants left out. The trailing ", " is left out only after the last
+            // output.
             for (int i = 0; i < gates.Count; i++)
             {
-                hodnota += gates[i].ToString() + "=>" + gates[i].ToString() + ", ";
+                if (gates[i].ToString() != "0" && gates[i].ToString() != "1")
+                    hodnota += gates[i].ToString() + "=>" + gates[i].ToString() + ", ";
             }
             for (int i = 0; i < vstupyVystupy.Count; i++)
             {
