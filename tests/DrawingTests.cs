@@ -151,6 +151,18 @@ namespace Tests
             });
             App.Do(() => App.Get<ToolStripButton>("toolConnectAll").PerformClick());
             Assert.Equal(new[] { "Y=!A" }, App.Do(() => App.Form.GetFunctions()).ToArray());
+
+            // a name shared by two inputs wires input to input
+            App.New();
+            App.Do(() =>
+            {
+                App.Form.CreateNode(100, 10, 2, "N", "INV", new[] { "a" }, "n");
+                App.Form.CreateNode(200, 60, 4, "Z", "OUT", new[] { "a" }, "");
+                App.Form.CreateNode(200, 10, 3, "Y", "OUT", new[] { "n" }, "");
+            });
+            App.Do(() => App.Get<ToolStripButton>("toolConnectAll").PerformClick());
+            Assert.Equal(new[] { "N1Z1", "Z1N1", "Y1N2" }, App.Form.Connections.Cast<Connection>().Select(c => c.StartNode.Text + c.StartPort + c.EndNode.Text + c.EndPort));
+            Paint();
         }
 
         [Fact]

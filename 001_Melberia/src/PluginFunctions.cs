@@ -34,13 +34,13 @@ namespace Melberia
         }
 
         /// <summary>
-        /// Clears the list before scanning, so calling this again reloads plugins into fresh
-        /// instances. Only files in the folder itself are checked, and the extension check is
-        /// case-sensitive.
+        /// Closes the plugins already loaded before scanning, so calling this again reloads
+        /// plugins into fresh instances. Only files in the folder itself are checked, and the
+        /// extension check is case-sensitive.
         /// </summary>
         public void FindPlugins(string Path)
         {
-            colAvailablePlugins.Clear();
+            ClosePlugins();
             string[] PluginFiles = Directory.GetFiles(Path);
             FileInfo FI;
 

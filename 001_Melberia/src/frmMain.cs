@@ -415,6 +415,9 @@ namespace Melberia
                     }
                 }
             }
+            pen.Dispose();
+            brush.Dispose();
+            PBG.Dispose();
         }
 
         private void pictureBox1_MouseUp(object sender, MouseEventArgs e)
@@ -455,6 +458,8 @@ namespace Melberia
                     
                     g.DrawPath(p, c.Path);
                 }
+                p.Dispose();
+                blackBrush.Dispose();
                 g.DrawImage(DrawArea, 0, 0, DrawArea.Width, DrawArea.Height); 
             }
         }
@@ -624,12 +629,12 @@ namespace Melberia
         /// <summary>
         /// Looks for another node, never n itself, that has a port with the given name. A leading
         /// '!' is stripped first so negated names still match. Returns [node, index] for the first
-        /// hit, or null when nothing matches.
+        /// hit, index counting the ports from 0, inputs first, or null when nothing matches.
         /// </summary>
         public ArrayList FindNode(Node n,string port)
         {
             ArrayList tempArr = new ArrayList();
-            if (port.Contains('!'))
+            if (port.StartsWith("!"))
             {
                 port = port.Substring(1);
             }
@@ -649,7 +654,7 @@ namespace Melberia
                     if (p == port & (n != tempNode))
                     {
                         tempArr.Add(tempNode);
-                        tempArr.Add(tempNode.ConIN.IndexOf(p)+tempNode.ConIN.Count);
+                        tempArr.Add(tempNode.ConOut.IndexOf(p)+tempNode.ConIN.Count);
                         return tempArr;
                     }
                 }
@@ -671,7 +676,7 @@ namespace Melberia
                     StartConnection(n, n.ConIN.IndexOf(port)+1);
                     try
                     {
-                        EndConnection((Node)FindNode(n, port)[0], (int)FindNode(n, port)[1]+2);
+                        EndConnection((Node)FindNode(n, port)[0], (int)FindNode(n, port)[1]+1);
                     }
                     catch{}
                      
@@ -804,6 +809,7 @@ namespace Melberia
                             Connections.Remove(c);
                         }
                         pictureBox1.Controls.Remove((System.Windows.Forms.PictureBox)sender);
+                        ((System.Windows.Forms.PictureBox)sender).Dispose();
                     }
                 }
                 // Runs once after the search loop. Removing from Nodes inside the foreach would
@@ -842,6 +848,7 @@ namespace Melberia
                 {
                     // A new ToolTip is created on each hover over a wire. The text shows the names
                     // of both end ports, using the same input/output rule as MouseMove.
+                    tip.Dispose();
                     tip = new ToolTip();
                     tip.AutomaticDelay = 0;
                     tip.InitialDelay = 0;
@@ -978,6 +985,8 @@ namespace Melberia
         public void Cleanup()
         {   
             pictureBox1.Controls.Clear();
+            foreach (Node n in Nodes)
+                n.NodeObj.Dispose();
             Nodes.Clear();
             Connections.Clear();
             pictureBox1.Invalidate();
