@@ -47,17 +47,17 @@ namespace Melberia
         private System.Windows.Forms.ToolStripMenuItem aNDToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem menu2AND;
         private System.Windows.Forms.ToolStripMenuItem menu3AND;
+        private System.Windows.Forms.ToolStripMenuItem menuOR;
         private System.Windows.Forms.ToolStripMenuItem menu2OR;
-        private System.Windows.Forms.ToolStripMenuItem vstupovyToolStripMenuItem2;
         private System.Windows.Forms.ToolStripMenuItem menu3OR;
         private System.Windows.Forms.ToolStripMenuItem xORToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem iNVToolStripMenuItem;
         private System.Windows.Forms.TabControl tabMain;
-        private System.Windows.Forms.TabPage tabPage1;
+        private System.Windows.Forms.TabPage tabSchema;
         private System.Windows.Forms.TabPage tabText;
         private System.Windows.Forms.TextBox txtMain;
         private System.Windows.Forms.ToolStripSeparator toolStripSeparator2;
-        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem1;
+        private System.Windows.Forms.ToolStripMenuItem ulozToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem vstupToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem výstupToolStripMenuItem;
         private System.Windows.Forms.ToolStripButton toolNew;
@@ -92,7 +92,7 @@ namespace Melberia
             this.mainMenu = new System.Windows.Forms.MenuStrip();
             this.menuFile = new System.Windows.Forms.ToolStripMenuItem();
             this.toolStripSeparator2 = new System.Windows.Forms.ToolStripSeparator();
-            this.toolStripMenuItem1 = new System.Windows.Forms.ToolStripMenuItem();
+            this.ulozToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.koniecToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.menuTools = new System.Windows.Forms.ToolStripMenuItem();
             this.menuPlugin = new System.Windows.Forms.ToolStripMenuItem();
@@ -110,7 +110,7 @@ namespace Melberia
             this.toolStrip2 = new System.Windows.Forms.ToolStrip();
             this.toolTipMain = new System.Windows.Forms.ToolTip(this.components);
             this.tabMain = new System.Windows.Forms.TabControl();
-            this.tabPage1 = new System.Windows.Forms.TabPage();
+            this.tabSchema = new System.Windows.Forms.TabPage();
             this.tabText = new System.Windows.Forms.TabPage();
             this.txtMain = new System.Windows.Forms.TextBox();
             this.pictureBox1 = new System.Windows.Forms.PictureBox();
@@ -124,8 +124,8 @@ namespace Melberia
             this.aNDToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.menu2AND = new System.Windows.Forms.ToolStripMenuItem();
             this.menu3AND = new System.Windows.Forms.ToolStripMenuItem();
+            this.menuOR = new System.Windows.Forms.ToolStripMenuItem();
             this.menu2OR = new System.Windows.Forms.ToolStripMenuItem();
-            this.vstupovyToolStripMenuItem2 = new System.Windows.Forms.ToolStripMenuItem();
             this.menu3OR = new System.Windows.Forms.ToolStripMenuItem();
             this.xORToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.iNVToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
@@ -156,7 +156,7 @@ namespace Melberia
             this.toolStripContainer1.SuspendLayout();
             this.toolStrip2.SuspendLayout();
             this.tabMain.SuspendLayout();
-            this.tabPage1.SuspendLayout();
+            this.tabSchema.SuspendLayout();
             this.tabText.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.pictureBox1)).BeginInit();
             this.SuspendLayout();
@@ -179,7 +179,7 @@ namespace Melberia
             this.menuFile.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.toolStripSeparator2,
             this.newToolStripMenuItem,
-            this.toolStripMenuItem1,
+            this.ulozToolStripMenuItem,
             this.koniecToolStripMenuItem});
             this.menuFile.Name = "menuFile";
             this.menuFile.Size = new System.Drawing.Size(47, 20);
@@ -190,11 +190,11 @@ namespace Melberia
             this.toolStripSeparator2.Name = "toolStripSeparator2";
             this.toolStripSeparator2.Size = new System.Drawing.Size(149, 6);
             // 
-            // toolStripMenuItem1
+            // ulozToolStripMenuItem
             // 
-            this.toolStripMenuItem1.Name = "toolStripMenuItem1";
-            this.toolStripMenuItem1.Size = new System.Drawing.Size(152, 22);
-            this.toolStripMenuItem1.Text = "Ulož";
+            this.ulozToolStripMenuItem.Name = "ulozToolStripMenuItem";
+            this.ulozToolStripMenuItem.Size = new System.Drawing.Size(152, 22);
+            this.ulozToolStripMenuItem.Text = "Ulož";
             // 
             // koniecToolStripMenuItem
             // 
@@ -371,7 +371,7 @@ namespace Melberia
             this.tabMain.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) 
             | System.Windows.Forms.AnchorStyles.Left) 
             | System.Windows.Forms.AnchorStyles.Right)));
-            this.tabMain.Controls.Add(this.tabPage1);
+            this.tabMain.Controls.Add(this.tabSchema);
             this.tabMain.Controls.Add(this.tabText);
             this.tabMain.Location = new System.Drawing.Point(82, 52);
             this.tabMain.Multiline = true;
@@ -381,16 +381,16 @@ namespace Melberia
             this.tabMain.Size = new System.Drawing.Size(607, 369);
             this.tabMain.TabIndex = 7;
             // 
-            // tabPage1
+            // tabSchema
             // 
-            this.tabPage1.Controls.Add(this.pictureBox1);
-            this.tabPage1.Location = new System.Drawing.Point(4, 4);
-            this.tabPage1.Name = "tabPage1";
-            this.tabPage1.Padding = new System.Windows.Forms.Padding(3);
-            this.tabPage1.Size = new System.Drawing.Size(599, 343);
-            this.tabPage1.TabIndex = 0;
-            this.tabPage1.Text = "Schéma";
-            this.tabPage1.UseVisualStyleBackColor = true;
+            this.tabSchema.Controls.Add(this.pictureBox1);
+            this.tabSchema.Location = new System.Drawing.Point(4, 4);
+            this.tabSchema.Name = "tabSchema";
+            this.tabSchema.Padding = new System.Windows.Forms.Padding(3);
+            this.tabSchema.Size = new System.Drawing.Size(599, 343);
+            this.tabSchema.TabIndex = 0;
+            this.tabSchema.Text = "Schéma";
+            this.tabSchema.UseVisualStyleBackColor = true;
             // 
             // tabText
             // 
@@ -498,7 +498,7 @@ namespace Melberia
             this.toolSelectGate.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
             this.toolSelectGate.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.aNDToolStripMenuItem,
-            this.menu2OR,
+            this.menuOR,
             this.xORToolStripMenuItem,
             this.iNVToolStripMenuItem,
             this.vstupToolStripMenuItem,
@@ -532,21 +532,21 @@ namespace Melberia
             this.menu3AND.Text = "3 - vstupový";
             this.menu3AND.Click += new System.EventHandler(this.menu3AND_Click);
             // 
+            // menuOR
+            // 
+            this.menuOR.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.menu2OR,
+            this.menu3OR});
+            this.menuOR.Name = "menuOR";
+            this.menuOR.Size = new System.Drawing.Size(118, 22);
+            this.menuOR.Text = "OR";
+            // 
             // menu2OR
             // 
-            this.menu2OR.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.vstupovyToolStripMenuItem2,
-            this.menu3OR});
             this.menu2OR.Name = "menu2OR";
-            this.menu2OR.Size = new System.Drawing.Size(118, 22);
-            this.menu2OR.Text = "OR";
-            // 
-            // vstupovyToolStripMenuItem2
-            // 
-            this.vstupovyToolStripMenuItem2.Name = "vstupovyToolStripMenuItem2";
-            this.vstupovyToolStripMenuItem2.Size = new System.Drawing.Size(146, 22);
-            this.vstupovyToolStripMenuItem2.Text = "2 - vstupový";
-            this.vstupovyToolStripMenuItem2.Click += new System.EventHandler(this.vstupovyToolStripMenuItem2_Click);
+            this.menu2OR.Size = new System.Drawing.Size(146, 22);
+            this.menu2OR.Text = "2 - vstupový";
+            this.menu2OR.Click += new System.EventHandler(this.menu2OR_Click);
             // 
             // menu3OR
             // 
@@ -767,7 +767,7 @@ namespace Melberia
             this.toolStrip2.ResumeLayout(false);
             this.toolStrip2.PerformLayout();
             this.tabMain.ResumeLayout(false);
-            this.tabPage1.ResumeLayout(false);
+            this.tabSchema.ResumeLayout(false);
             this.tabText.ResumeLayout(false);
             this.tabText.PerformLayout();
             ((System.ComponentModel.ISupportInitialize)(this.pictureBox1)).EndInit();

@@ -938,7 +938,7 @@ namespace Melberia
             public int y;
             public string name;
         }
-        private void vstupovyToolStripMenuItem2_Click(object sender, EventArgs e)
+        private void menu2OR_Click(object sender, EventArgs e)
         {
             active_gate = ((Gate)Gates[2]);
         }

@@ -42,7 +42,7 @@ namespace Tests
         public void GateMenuSelectsTheGateToPlace()
         {
             App.New();
-            string[] items = { "menu2AND", "menu3AND", "vstupovyToolStripMenuItem2", "menu3OR", "xORToolStripMenuItem", "iNVToolStripMenuItem", "vstupToolStripMenuItem", "výstupToolStripMenuItem" };
+            string[] items = { "menu2AND", "menu3AND", "menu2OR", "menu3OR", "xORToolStripMenuItem", "iNVToolStripMenuItem", "vstupToolStripMenuItem", "výstupToolStripMenuItem" };
             Assert.Equal(new[] { "AND2", "AND3", "OR2", "OR3", "XOR", "INV", "IN", "OUT" },
                 items.Select(i => App.Do(() => { Gate(i).PerformClick(); return App.Form.active_gate.name; })));
         }

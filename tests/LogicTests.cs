@@ -24,7 +24,7 @@ namespace Tests
             Node inv = App.Place(Gate("iNVToolStripMenuItem"), 60, 120);
             Node and1 = App.Place(Gate("menu2AND"), 120, 10);
             Node and2 = App.Place(Gate("menu2AND"), 120, 100);
-            Node or = App.Place(Gate("vstupovyToolStripMenuItem2"), 200, 50);
+            Node or = App.Place(Gate("menu2OR"), 200, 50);
             Node output = App.Place(Gate("výstupToolStripMenuItem"), 280, 70);
             App.Wire(b, inv, 1);
             App.Wire(a, and1, 1);
