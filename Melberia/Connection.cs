@@ -85,7 +85,7 @@ namespace Melberia
         /// </summary>
         public System.Drawing.Drawing2D.GraphicsPath Path
         {
-            get { return (System.Drawing.Drawing2D.GraphicsPath)path; }
+            get { return path; }
         }
 
         /// <summary>

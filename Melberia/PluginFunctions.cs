@@ -86,7 +86,7 @@ namespace Melberia
                             {
                                 Avail = new Types.AvailablePlugin();
                                 Avail.AssemblyPath = FileName;
-                                Avail.Instance = (PluginInterface.IPlugin)Activator.CreateInstance(Plugin.GetType(Export.ToString()));
+                                Avail.Instance = (PluginInterface.IPlugin)Activator.CreateInstance(Export);
                                 Avail.Instance.Host = this;
                                 // Host is set before Initialize so the plugin can call back into
                                 // the form while it starts up.
@@ -171,9 +171,7 @@ namespace Melberia
         /// </summary>
         public object ReturnObject(string Name)
         {
-            Control[] c = new Control[1];
-
-            c = frm.Controls.Find(Name, true);
+            Control[] c = frm.Controls.Find(Name, true);
             if (c.Length > 0)
                 return c[0];
             else
