@@ -102,7 +102,7 @@ namespace Simplifier
         private void ShowSmplFcn_Load(object sender, System.EventArgs e)
         {
             //check if circuit not empty
-            ArrayList funkcie = (ArrayList)ctlMain.Main.myHost.GetFunctions();
+            ArrayList funkcie = ctlMain.Main.myHost.GetFunctions();
             bool err = false;
             foreach (string x in funkcie)
             {
@@ -158,8 +158,6 @@ namespace Simplifier
 
             proc.StandardInput.WriteLine("simplify; write_eqn eqn_simplified.txt");
 
-            stdErr = proc.StandardError;
-
             proc.StandardInput.WriteLine("quit");
 
             // Waits at most two seconds and carries on even if the process is still running.
@@ -207,10 +205,9 @@ namespace Simplifier
             textBoxSmpFcn.AppendText(str);
 
             str2 = str2.Replace(";", "");
-            string s = str2;
             // Example: "F = a b\r\nG = c\r\n" gives ["F = a b", "G = c"]. Trimming first avoids an
             // empty last entry. A "$" inside a function would also split it.
-            string[] parts = s.TrimEnd('\r', '\n').Replace("\r\n", "$").Split('$');
+            string[] parts = str2.TrimEnd('\r', '\n').Replace("\r\n", "$").Split('$');
             
             ArrayList funkcie_list = new ArrayList();
 

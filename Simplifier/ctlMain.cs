@@ -85,7 +85,7 @@ namespace Simplifier
 		{
 			get{ return myName; }
         }
-        private System.Windows.Forms.ToolStripMenuItem menuFile1;
+        private System.Windows.Forms.ToolStripMenuItem menuTools;
         /// <summary>
 		/// User control, interface to the plug-in
 		/// </summary>
@@ -176,17 +176,17 @@ namespace Simplifier
 			TextBox main = (TextBox)myHost.ReturnObject("txtMain");
 			
 			// get the main tools menu
-			menuFile1 = (ToolStripMenuItem)myHost.ReturnObject("menuTools");
+			menuTools = (ToolStripMenuItem)myHost.ReturnObject("menuTools");
 
             // If the host has no "menuTools" object, no menu item is added and the command cannot
             // be reached.
-            if (menuFile1 != null)
+            if (menuTools != null)
             {
                 menu = new ToolStripMenuItem("Zjednoduš");
                 //inserting in first position of Tools menu
                 menu.Click += new EventHandler(button1_Click);
                 // Index 0 places the command first in the Tools menu.
-                menuFile1.DropDownItems.Insert(0, menu);
+                menuTools.DropDownItems.Insert(0, menu);
             }
 
             // Assigned even when no menu was found.

@@ -98,15 +98,14 @@ namespace ToVHDLSaver
             string funkcia = "";
 
             //premenne potrebne pre nastavenie na funkcie
-            ArrayList gates = new ArrayList();
+            ArrayList vstupy = new ArrayList();
             ArrayList piny = new ArrayList();
             ArrayList vystupy = new ArrayList();
-            ArrayList vstupy = new ArrayList();
             ArrayList vstupyVystupy = new ArrayList();
 
             // Spaces become underscores because the model name is used both as a VHDL identifier
             // and as the file name.
-            string hodnotaModel = ctlMain.Main.myHost.GetModelName().ToString().Replace(" ", "_");
+            string hodnotaModel = ctlMain.Main.myHost.GetModelName().Replace(" ", "_");
 
             //rozdeluje do VHDL vstupu, vystupy  a logicke operacny..
             foreach (String i in aktual)
@@ -114,7 +113,7 @@ namespace ToVHDLSaver
                 // Flattens each function to "output=operand,operand,...". Example: "Y = (A*B')+C"
                 // becomes "Y=(A,B),C". This gives output "Y" and, once parentheses are stripped,
                 // operands "A", "B" and "C".
-                funkcia = i.ToString();
+                funkcia = i;
                 funkcia = funkcia.Replace(" ", "");
                 funkcia = funkcia.Replace("'", "");
                 funkcia = funkcia.Replace("!", "");
@@ -143,29 +142,29 @@ namespace ToVHDLSaver
                 piny[j] = piny[j].ToString().Replace(")", "");
             }
 
-            // Sorting before deduplication leaves gates holding the sorted, distinct operand
+            // Sorting before deduplication leaves vstupy holding the sorted, distinct operand
             // names.
             piny.Sort();
 
             for (int j = 0; j < piny.Count; j++)
             {
-                if (!gates.Contains(piny[j]))
+                if (!vstupy.Contains(piny[j]))
                 {
-                    gates.Add(piny[j]);
+                    vstupy.Add(piny[j]);
 
                 }
             }
  
             // A name that is both an operand and an output becomes an inout port. The p-- makes up
             // for RemoveAt shifting the next element into slot p.
-            for (int p = 0; p < gates.Count;p++ )
+            for (int p = 0; p < vstupy.Count;p++ )
             {
-                if (vystupy.Contains(gates[p]))
+                if (vystupy.Contains(vstupy[p]))
                 {
-                    string vystup = gates[p].ToString();
+                    string vystup = vstupy[p].ToString();
                     vystupy.Remove(vystup);
                     vstupyVystupy.Add(vystup);
-                    gates.RemoveAt(p);
+                    vstupy.RemoveAt(p);
                     p--;
                 }
             }
@@ -180,7 +179,7 @@ namespace ToVHDLSaver
 
             //vypis vstupov obvodu
             richTextBoxInfo.AppendText("\r\n:>Vstupy: \r\n\r\n");
-            foreach (String i in gates)
+            foreach (String i in vstupy)
                 richTextBoxInfo.AppendText(i + System.Environment.NewLine);
 
             //vypis vstupov-vystupov obvodu
@@ -201,13 +200,13 @@ namespace ToVHDLSaver
             //-------------------- VHDL FILE--------------------------
             //--------------------------------------------------------
             string hodnota = "entity " + hodnotaModel + " is\r\nport(";
-            for (int i = 0; i < gates.Count; i++)
+            for (int i = 0; i < vstupy.Count; i++)
             {
                 // The constants "0" and "1" are literals, not ports.
-                if(gates[i].ToString() != "0" && gates[i].ToString() != "1")
+                if(vstupy[i].ToString() != "0" && vstupy[i].ToString() != "1")
                 {
-                    hodnota += gates[i].ToString();
-                    if (i < gates.Count - 1)
+                    hodnota += vstupy[i].ToString();
+                    if (i < vstupy.Count - 1)
                         hodnota += ",";
                 }
             }
@@ -263,13 +262,13 @@ namespace ToVHDLSaver
             string komponent1 = "";
             string komponent2 = "";
             string komponent3 = "";
-            for (int i = 0; i < gates.Count; i++)
+            for (int i = 0; i < vstupy.Count; i++)
             {
-                if (gates[i].ToString() != "0" && gates[i].ToString() != "1")
+                if (vstupy[i].ToString() != "0" && vstupy[i].ToString() != "1")
                 {
-                    hodnota += gates[i].ToString();
-                    komponent1 += gates[i].ToString();
-                    if (i < gates.Count - 1)
+                    hodnota += vstupy[i].ToString();
+                    komponent1 += vstupy[i].ToString();
+                    if (i < vstupy.Count - 1)
                     {
                         hodnota += ",";
                         komponent1 += ",";
@@ -321,10 +320,10 @@ namespace ToVHDLSaver
             // Stimulus: each input is scheduled to invert after its own delay of (i+1)*5 ns, that
             // is 5 ns for the first input, 10 ns for the second and 15 ns for the third. The
             // constants "0" and "1" are no signals and get none.
-            for (int i = 0; i < gates.Count; i++)
+            for (int i = 0; i < vstupy.Count; i++)
             {
-                if (gates[i].ToString() != "0" && gates[i].ToString() != "1")
-                    hodnota += "      " + gates[i].ToString() + " <= not " + gates[i].ToString() + " after " + ((i + 1) * 5).ToString() + " ns;\r\n";
+                if (vstupy[i].ToString() != "0" && vstupy[i].ToString() != "1")
+                    hodnota += "      " + vstupy[i].ToString() + " <= not " + vstupy[i].ToString() + " after " + ((i + 1) * 5).ToString() + " ns;\r\n";
             }
                         
             hodnota += "    end process;\r\n";
@@ -334,10 +333,10 @@ namespace ToVHDLSaver
             // Each port is bound to the signal of the same name, in the order inputs, inouts,
             // outputs, the constants left out. The trailing ", " is left out only after the last
             // output.
-            for (int i = 0; i < gates.Count; i++)
+            for (int i = 0; i < vstupy.Count; i++)
             {
-                if (gates[i].ToString() != "0" && gates[i].ToString() != "1")
-                    hodnota += gates[i].ToString() + "=>" + gates[i].ToString() + ", ";
+                if (vstupy[i].ToString() != "0" && vstupy[i].ToString() != "1")
+                    hodnota += vstupy[i].ToString() + "=>" + vstupy[i].ToString() + ", ";
             }
             for (int i = 0; i < vstupyVystupy.Count; i++)
             {

@@ -37,7 +37,7 @@ namespace ToVHDLSaver
         //Kontrolky
         private Button button1;
 
-        private ToolStripMenuItem menuFile1;
+        private ToolStripMenuItem menuTools;
         private ToolStripMenuItem menu;
 
 
@@ -166,16 +166,16 @@ namespace ToVHDLSaver
             TextBox myTextBoxMain = (TextBox)myHost.ReturnObject("txtMain");
 
             //Získanie referencie na menu Nástroje v aplikácii
-            menuFile1 = (ToolStripMenuItem)myHost.ReturnObject("menuTools");
+            menuTools = (ToolStripMenuItem)myHost.ReturnObject("menuTools");
 
             //Pridanie položky do menu nástrojov
-            if (menuFile1 != null)
+            if (menuTools != null)
             {
                 // Inserted at index 0 so the item comes first in the Tools menu. If the host
                 // returns no "menuTools", no item is added.
                 menu = new ToolStripMenuItem("Ulož do VHDL");
                 menu.Click += new EventHandler(this.button1_Click);
-                menuFile1.DropDownItems.Insert(0, menu);
+                menuTools.DropDownItems.Insert(0, menu);
             }
 
             Main = this;
