@@ -256,7 +256,7 @@ namespace stavove
 
 		private void otvor_Click(Object sender, EventArgs e)
 		{
-			TextReader tw = null;
+			TextReader reader = null;
 			try
 			{
 				otvorSubor.Filter = "KISS a BLIF súbory (*.kiss;*.blif)|*.kiss;*.blif";
@@ -270,25 +270,24 @@ namespace stavove
 					file.Close();
 					file = null;
 
-					tw = File.OpenText(otvorSubor.FileName);
+					reader = File.OpenText(otvorSubor.FileName);
 					string line;
 					int inputy = 0, vystupy = 0;
 					int prechody = 0, stavy = 0;
-					int vstupyStavu = 0;
-					string prechod, vektory;
+					int trans_index = 0;
 					string[] slova = null;
 					string[] input_ar=null;
-					string[] prechod_ar = null;
-					string[] input_vektor = null;
+					string[] source_ar = null;
+					string[] target_ar = null;
 					string[] output_vektor = null;
-					ArrayList stav_jedd = new ArrayList();
+					ArrayList state_names = new ArrayList();
 
-					bool searcha = false;
-					bool neDrukuj= false;
-					bool searche= false;
-					int pricitaj = 0, pocitajkisser=0;
+					bool end_found = false;
+					bool stored= false;
+					bool start_found= false;
+					int end_line = 0, start_line=0;
 
-					int node_count = 0;
+					int line_number = 0;
 					int circle_r = 200;
 					int x1 = -circle_r;
 					int y1 = 0;
@@ -297,46 +296,44 @@ namespace stavove
 					int center_y = 250;
 					bool xrast = true, yrast = false;
 
-					// First pass: pocitajkisser ends as the line number of .start_kiss (the line
-					// count when absent), pricitaj as the line number of .end_kiss.
-					while ((line = tw.ReadLine()) != null)
+					// First pass: start_line ends as the line number of .start_kiss (the line
+					// count when absent), end_line as the line number of .end_kiss.
+					while ((line = reader.ReadLine()) != null)
 					{
 						// Whitespace runs become one space so Split(' ') yields one token per
 						// field.
 						line = Regex.Replace(line, @"\s+", " ");
 						line = Regex.Replace(line, @"\t+", " ");
 						line = line.Trim();
-						vektory = line;
-						slova = vektory.Split(' ');
-						if(!searche)
+						slova = line.Split(' ');
+						if(!start_found)
 						{
-							pocitajkisser++;
+							start_line++;
 						}
-						pricitaj++;
+						end_line++;
 						if(slova[0].StartsWith(".start_kiss"))
 						{
-							searche = true;
+							start_found = true;
 						}
 						if(slova[0].StartsWith(".end_kiss"))
 						{
-							searcha = true;
+							end_found = true;
 							break;
 						}
 					}
-					tw.Close();
-					tw = File.OpenText(otvorSubor.FileName);
+					reader.Close();
+					reader = File.OpenText(otvorSubor.FileName);
 
-					// node_count is the 1-based line number. With markers at lines 3 and 10, only
+					// line_number counts from 1. With markers at lines 3 and 10, only
 					// lines 4 to 9 are parsed.
-					while ((line = tw.ReadLine()) != null)
+					while ((line = reader.ReadLine()) != null)
 					{
-						node_count++;
+						line_number++;
 						line = Regex.Replace(line, @"\s+", " ");
 						line = Regex.Replace(line, @"\t+", " ");
 						line = line.Trim();
-						prechod = line;
-						slova = prechod.Split(' ');
-						neDrukuj = false;
+						slova = line.Split(' ');
+						stored = false;
 
 						foreach (string i in slova)
 						{
@@ -344,7 +341,7 @@ namespace stavove
 							{
 								string model = slova[1];
 							}
-							if ((searche && node_count <= pocitajkisser) || (searcha && node_count  >= pricitaj))
+							if ((start_found && line_number <= start_line) || (end_found && line_number  >= end_line))
 							{
 								break;
 							}
@@ -363,46 +360,46 @@ namespace stavove
 								// from it; a missing .p or too many transition lines throws into
 								// the catch.
 								input_ar = new String[prechody];
-								prechod_ar = new String[prechody];
-								input_vektor = new String[prechody];
+								source_ar = new String[prechody];
+								target_ar = new String[prechody];
 								output_vektor = new String[prechody];
 							}
 							if (i.StartsWith(".s"))
 							{
 								stavy = Convert.ToInt32(slova[1]);
 							}
-							// A line starting with 0, 1 or - is a transition; neDrukuj keeps the
+							// A line starting with 0, 1 or - is a transition; stored keeps the
 							// token loop from storing it more than once.
 							if (slova[0].StartsWith("0") || slova[0].StartsWith("1") || slova[0].StartsWith("-"))
 							{
-								if (!neDrukuj)
+								if (!stored)
 								{
-									input_ar[vstupyStavu] = slova[0];
-									prechod_ar[vstupyStavu]= slova[1];
-									input_vektor[vstupyStavu] = slova[2];
-									output_vektor[vstupyStavu]= slova[3];
-									vstupyStavu++;
-									neDrukuj= true;
+									input_ar[trans_index] = slova[0];
+									source_ar[trans_index]= slova[1];
+									target_ar[trans_index] = slova[2];
+									output_vektor[trans_index]= slova[3];
+									trans_index++;
+									stored= true;
 									// Distinct state names in first-seen order; the position
 									// becomes the node index.
-									if(!stav_jedd.Contains(slova[1]))
+									if(!state_names.Contains(slova[1]))
 									{
-										stav_jedd.Add(slova[1]);
+										state_names.Add(slova[1]);
 									}
-									if (!stav_jedd.Contains(slova[2]))
+									if (!state_names.Contains(slova[2]))
 									{
-										stav_jedd.Add(slova[2]);
+										state_names.Add(slova[2]);
 									}
 								}
 							}
 						}
 					}
-					tw.Close();
+					reader.Close();
 					vypis.Text = "Počet vstupov do stavu: " + inputy + "\r\nPočet vystupov do stavu: " + vystupy + "\r\nPočet hrán v diagrame: " + prechody + "\r\nPočet stavov diagramu: " + stavy;
 					
 					for(int i =0;i < prechody;i++)
 					{
-                        vypis.Text += "\r\n" + (i + 1) + ".hrana zo stavu " + prechod_ar[i] + " do stavu " + input_vektor[i] +
+                        vypis.Text += "\r\n" + (i + 1) + ".hrana zo stavu " + source_ar[i] + " do stavu " + target_ar[i] +
                             " so vstupom/vystupom: " + input_ar[i] + "/" + output_vektor[i];
 					}
                     string[] states = { "in" };
@@ -416,7 +413,7 @@ namespace stavove
 					{
 						if(((i == index* (4 * circle_r / stavy)) || (i==0)) && index < stavy)
 						{
-							myHost.CreateNode(center_x + x1, center_y + y1, index, (string)stav_jedd[index], "STATE", states, "out");
+							myHost.CreateNode(center_x + x1, center_y + y1, index, (string)state_names[index], "STATE", states, "out");
 							index++;
 						}
 						if (xrast)
@@ -457,13 +454,13 @@ namespace stavove
 					// to CreateNode.
 					for(int i = 0; i < prechody; i++)
 					{
-						myHost.ConnectNodes(prechod_ar[i], input_vektor[i], input_ar[i] +"/"+ output_vektor[i]);
+						myHost.ConnectNodes(source_ar[i], target_ar[i], input_ar[i] +"/"+ output_vektor[i]);
 					}
 				}					
 			}
 			catch(Exception)
 			{
-				if (tw != null) tw.Close();
+				if (reader != null) reader.Close();
 				MessageBox.Show("Nastala chyba pri načítaní súboru!");
 			}
 		}
