@@ -80,8 +80,6 @@ namespace pnml
 			// The host call comes first because the node and arc streams are read back from
 			// obvod_tmp.z5 and arc_tmp.z5 right after it.
 			myHost.UlozUzly();
-			int ii = 0;
-			int ai = 0;
 			try {
 				fsNET = System.IO.File.Open("obvod_tmp.z5",System.IO.FileMode.Open);
 				fsARC = System.IO.File.Open("arc_tmp.z5",System.IO.FileMode.Open);
@@ -96,7 +94,6 @@ namespace pnml
 					{
 						tmpnode = (SavedNode)deserializer.Deserialize(fsNET);
 						Nodes.Add(tmpnode);
-						ii ++;
 					}
 					fsNET.Close();
 					// The net id is the host's model name. Names are written XML-escaped.
@@ -173,7 +170,6 @@ namespace pnml
 					{
 						tmpcon = (SavedCon)deserializer.Deserialize(fsARC);
 						Cons.Add(tmpcon);
-						ai++;
 					}
 				fsARC.Close();
 				// Arcs are written after every place and transition. When the file is read back,
@@ -260,26 +256,26 @@ namespace pnml
 
 				// 1 means an element start, 2 means text, 3 means an element end. It is reset to 0
 				// once handled, so each node is processed once.
-				int end_element = 0;
+				int node_kind = 0;
 				System.Xml.XmlTextReader reader = new System.Xml.XmlTextReader(sreader);
 				// With no resolver, external DTDs and entities are not fetched while parsing.
 				reader.XmlResolver = null;
 				while (reader.Read()) {
                     switch (reader.NodeType) {
 						case System.Xml.XmlNodeType.Element:
-							end_element = 1;
+							node_kind = 1;
 							break;
 						case System.Xml.XmlNodeType.Text:
-							end_element = 2;
+							node_kind = 2;
 							break;
 						case System.Xml.XmlNodeType.EndElement:
-							end_element = 3;
+							node_kind = 3;
 							break;
 						case System.Xml.XmlNodeType.Attribute:
 							break;
 					}
-					if (end_element == 1) {	
-						end_element = 0;
+					if (node_kind == 1) {	
+						node_kind = 0;
 						#region NETIO
 						// u0 to u3 record the current nesting path (net, then place/tr/ar, then
 						// the name, marking or graphics part, then its graphics). The same tag
@@ -439,9 +435,9 @@ namespace pnml
 						}
 						o = 0;
 					}
-					if (end_element == 2)
+					if (node_kind == 2)
 					{
-						end_element = 0;
+						node_kind = 0;
 						if (u1 == ("place") && u2 == ("p_name"))
 							u3 = "";
 						if (u0 == ("net") && u1 == ("n_name"))
@@ -468,8 +464,8 @@ namespace pnml
 						if (u1 == ("ar") && u2 ==  ("a_in"))
 							u3 = "";
 					}
-					if (end_element == 3) {
-						end_element = 0;
+					if (node_kind == 3) {
+						node_kind = 0;
 						// Closing one of these elements leaves the second level, so later graphics
 						// or offsets are not taken as belonging to it.
 						if (reader.Name == "name" || reader.Name == "initialMarking" || reader.Name == "inscription")
@@ -484,7 +480,7 @@ namespace pnml
 							// This check always passes, because inicializacia is only ever set to
 							// "0" through "5".
 							if (inicializacia == "0" || inicializacia == "1" || inicializacia == "2" || inicializacia == "3" || inicializacia == "4" || inicializacia == "5") {
-								myHost.CreateNode(p_x, p_y, level, p_def.ToString(), "PLACE" + inicializacia, new string[1] { p_def + "IN" }, p_def + "OUT");
+								myHost.CreateNode(p_x, p_y, level, p_def, "PLACE" + inicializacia, new string[1] { p_def + "IN" }, p_def + "OUT");
 								inicializacia = "0";
 								p_x = 10; p_y = 10;
 							}
@@ -492,7 +488,7 @@ namespace pnml
 						}
 						#endregion
 						if (reader.Name == "transition") {
-							myHost.CreateNode(t_x, t_y, level, t_def.ToString(), "TRANSITION", new string[1] {t_def + "IN"}, t_def + "OUT");	
+							myHost.CreateNode(t_x, t_y, level, t_def, "TRANSITION", new string[1] {t_def + "IN"}, t_def + "OUT");	
 							t_x = 40; t_y = 10;
 							u1 = "";
 						}
