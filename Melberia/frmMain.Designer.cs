@@ -44,7 +44,7 @@ namespace Melberia
         private System.Windows.Forms.ToolStripStatusLabel toolAction;
         private System.Windows.Forms.ToolTip toolTipMain;
         private System.Windows.Forms.ToolStripDropDownButton toolSelectGate;
-        private System.Windows.Forms.ToolStripMenuItem aNDToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem menuAND;
         private System.Windows.Forms.ToolStripMenuItem menu2AND;
         private System.Windows.Forms.ToolStripMenuItem menu3AND;
         private System.Windows.Forms.ToolStripMenuItem menuOR;
@@ -121,7 +121,7 @@ namespace Melberia
             this.toolConnect = new System.Windows.Forms.ToolStripButton();
             this.toolConDel = new System.Windows.Forms.ToolStripButton();
             this.toolSelectGate = new System.Windows.Forms.ToolStripDropDownButton();
-            this.aNDToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.menuAND = new System.Windows.Forms.ToolStripMenuItem();
             this.menu2AND = new System.Windows.Forms.ToolStripMenuItem();
             this.menu3AND = new System.Windows.Forms.ToolStripMenuItem();
             this.menuOR = new System.Windows.Forms.ToolStripMenuItem();
@@ -497,7 +497,7 @@ namespace Melberia
             // 
             this.toolSelectGate.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
             this.toolSelectGate.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.aNDToolStripMenuItem,
+            this.menuAND,
             this.menuOR,
             this.xORToolStripMenuItem,
             this.iNVToolStripMenuItem,
@@ -509,14 +509,14 @@ namespace Melberia
             this.toolSelectGate.Size = new System.Drawing.Size(42, 34);
             this.toolSelectGate.Text = "Typ objektu";
             // 
-            // aNDToolStripMenuItem
+            // menuAND
             // 
-            this.aNDToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.menuAND.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.menu2AND,
             this.menu3AND});
-            this.aNDToolStripMenuItem.Name = "aNDToolStripMenuItem";
-            this.aNDToolStripMenuItem.Size = new System.Drawing.Size(118, 22);
-            this.aNDToolStripMenuItem.Text = "AND";
+            this.menuAND.Name = "menuAND";
+            this.menuAND.Size = new System.Drawing.Size(118, 22);
+            this.menuAND.Text = "AND";
             // 
             // menu2AND
             // 
